@@ -1,0 +1,30 @@
+/*
+ * Moves this process onto the console of the process named by the first argument, then raises a
+ * console control event there; the exit code is 0 or the Win32 error of the first call that
+ * failed.
+ */
+using System.Globalization;
+using System.Runtime.InteropServices;
+
+namespace li.zalronex.client.sigintHandler
+{
+    class Program
+    {
+        static int Main(string[] args)
+        {
+            int pid = int.Parse(args[0], CultureInfo.InvariantCulture);
+            int targetPid = int.Parse(args[1], CultureInfo.InvariantCulture);
+
+            // A process can hold only one console, so AttachConsole would fail while the inherited
+            // one is still attached.
+            NativeWindows.FreeConsole();
+            if (!NativeWindows.AttachConsole((uint)pid) || !NativeWindows.SetConsoleCtrlHandler(null, true) || !NativeWindows.GenerateConsoleCtrlEvent((uint)targetPid, 0u))
+            {
+                int error = Marshal.GetLastWin32Error();
+
+                return error;
+            }
+            return 0;
+        }
+    }
+}
