@@ -18,7 +18,7 @@ namespace li.zalronex.client.sigintHandler
             // A process can hold only one console, so AttachConsole would fail while the inherited
             // one is still attached.
             NativeWindows.FreeConsole();
-            if (!NativeWindows.AttachConsole((uint)pid) || !NativeWindows.SetConsoleCtrlHandler(null, true) || !NativeWindows.GenerateConsoleCtrlEvent((uint)targetPid, 0u))
+            if (!NativeWindows.AttachConsole((uint)pid) || !NativeWindows.SetConsoleCtrlHandler(null, true) || !NativeWindows.GenerateConsoleCtrlEvent(0u, (uint)targetPid))
             {
                 int error = Marshal.GetLastWin32Error();
 
