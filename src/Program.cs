@@ -20,9 +20,7 @@ namespace li.zalronex.client.sigintHandler
             NativeWindows.FreeConsole();
             if (!NativeWindows.AttachConsole((uint)pid) || !NativeWindows.SetConsoleCtrlHandler(null, true) || !NativeWindows.GenerateConsoleCtrlEvent(0u, (uint)targetPid))
             {
-                int error = Marshal.GetLastWin32Error();
-
-                return error;
+                return Marshal.GetLastWin32Error();
             }
             return 0;
         }
