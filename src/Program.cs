@@ -12,13 +12,13 @@ namespace li.zalronex.client.sigintHandler
     {
         static int Main(string[] args)
         {
-            int pid = int.Parse(args[0], CultureInfo.InvariantCulture);
+            int consolePid = int.Parse(args[0], CultureInfo.InvariantCulture);
             int targetPid = int.Parse(args[1], CultureInfo.InvariantCulture);
 
             // A process can hold only one console, so AttachConsole would fail while the inherited
             // one is still attached.
             NativeWindows.FreeConsole();
-            if (!NativeWindows.AttachConsole((uint)pid) || !NativeWindows.SetConsoleCtrlHandler(null, true) || !NativeWindows.GenerateConsoleCtrlEvent(0u, (uint)targetPid))
+            if (!NativeWindows.AttachConsole((uint)consolePid) || !NativeWindows.SetConsoleCtrlHandler(null, true) || !NativeWindows.GenerateConsoleCtrlEvent(0u, (uint)targetPid))
             {
                 return Marshal.GetLastWin32Error();
             }
